@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Spawn_Cube : MonoBehaviour {
+	
+	public int score;
+	public int levelEat;
+}
