@@ -108,8 +108,8 @@ public static class Program
         foreach (var text in Object.FindObjectsOfType<GUIText>()) seen.Add("hiScore scale " + text.transform.localScale);
         if (gameOver)
         {
-            var keeper = GameObject.Find("Score");
-            seen.Add(keeper == null ? "Score destroyed" : "Score " + keeper.GetComponent<scoreKeep>().score + " levelEat " + keeper.GetComponent<scoreKeep>().levelEat);
+            var keeper = GameObject.Find("Score")?.GetComponent<scoreKeep>();
+            seen.Add(keeper == null ? "Score destroyed" : "Score " + keeper.score + " levelEat " + keeper.levelEat);
         }
         if (scaler != null) seen.Add("scaler scale " + scaler.transform.localScale);
         seen.Add("skin " + (GUI.skin == null ? "default" : GUI.skin.name));
