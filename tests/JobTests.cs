@@ -105,7 +105,7 @@ public class JobTests
     [Fact]
     public void ShareCodeSharesTheFixedPost()
     {
-        Assert.Contains("OpenURL http://www.facebook.com/dialog/feed?app_id=YOUR_FACEBOOK_APP_ID&link=https://metalgearsolid.com&picture=http://icons.iconarchive.com/icons/neokratos/metal-gear-solid-4/256/snake-3-icon.png&name=Metal Gear Solid&caption=Snake+is+da+best&description=bestgameever&redirect_uri=https://www.facebook.com", Run("share_code", "tap"));
+        Assert.Contains("OpenURL http://www.facebook.com/dialog/feed?app_id=YOUR_FACEBOOK_APP_ID&link=https%3A%2F%2Fmetalgearsolid.com&picture=http%3A%2F%2Ficons.iconarchive.com%2Ficons%2Fneokratos%2Fmetal-gear-solid-4%2F256%2Fsnake-3-icon.png&name=Metal+Gear+Solid&caption=Snake+is+da+best&description=bestgameever&redirect_uri=https%3A%2F%2Fwww.facebook.com\n", Run("share_code", "tap"));
     }
 
     [Theory]

@@ -15,12 +15,12 @@ public class share_code : MonoBehaviour
     {
         Application.OpenURL(ShareUrl +
             "?app_id=" + AppId +
-            "&link=" + link +
-            "&picture=" + pictureLink +
-            "&name=" + name +
-            "&caption=" + caption +
-            "&description=" + description +
-            "&redirect_uri=" + redirectUri);
+            "&link=" + WWW.EscapeURL(link) +
+            "&picture=" + WWW.EscapeURL(pictureLink) +
+            "&name=" + WWW.EscapeURL(name) +
+            "&caption=" + WWW.EscapeURL(caption) +
+            "&description=" + WWW.EscapeURL(description) +
+            "&redirect_uri=" + WWW.EscapeURL(redirectUri));
     }
 
 	// Use this for initialization
@@ -37,7 +37,7 @@ public class share_code : MonoBehaviour
             Share("https://metalgearsolid.com",
               "http://icons.iconarchive.com/icons/neokratos/metal-gear-solid-4/256/snake-3-icon.png",
               "Metal Gear Solid",
-              WWW.EscapeURL("Snake is da best"),
+              "Snake is da best",
               "bestgameever",
               "https://www.facebook.com");
         }
