@@ -21,12 +21,12 @@ public class replayNewRecord : MonoBehaviour
     
     public virtual void Start()
     {
-        ((InputText) inputName.GetComponent( typeof(InputText) )).showInputSubmitButton();
+        inputName.GetComponent<InputText>().showInputSubmitButton();
         hideTryAgain();
         music = GameObject.Find("Game Music");
         music.audio.loop = false;
-        score = ((scoreKeep) GameObject.Find("Score").GetComponent( typeof(scoreKeep) )).score;
-        levelEat = ((scoreKeep) GameObject.Find("Score").GetComponent( typeof(scoreKeep) )).levelEat;
+        score = GameObject.Find("Score").GetComponent<scoreKeep>().score;
+        levelEat = GameObject.Find("Score").GetComponent<scoreKeep>().levelEat;
         if (levelEat == 0)
         {
             animator.Play("gameOver s1");

@@ -61,9 +61,7 @@ namespace UnityEngine
             return component;
         }
 
-        public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
-
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+        public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
         // calls the method, private or public, on each of the object's scripts that has it
         public void SendMessage(string methodName)
