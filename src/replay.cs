@@ -75,9 +75,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image1.png&"+
 						"name=Hungry+Bird&"+
@@ -87,9 +87,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image1.5.png&"+
 						"name=Hungry+Bird&"+
@@ -99,9 +99,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image2.png&"+
 						"name=Hungry+Bird&"+
@@ -111,9 +111,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image3.png&"+
 						"name=Hungry+Bird&"+
@@ -123,9 +123,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image4.png&"+
 						"name=Hungry+Bird&"+
@@ -135,9 +135,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image5.1.png&"+
 						"name=Hungry+Bird&"+
@@ -147,9 +147,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image5.2.png&"+
 						"name=Hungry+Bird&"+
@@ -159,9 +159,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image5.3.png&"+
 						"name=Hungry+Bird&"+
@@ -173,9 +173,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image1.png&"+
 						"name=Hungry+Bird&"+
@@ -185,9 +185,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image1.5.png&"+
 						"name=Hungry+Bird&"+
@@ -197,9 +197,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image2.png&"+
 						"name=Hungry+Bird&"+
@@ -209,9 +209,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image3.png&"+
 						"name=Hungry+Bird&"+
@@ -221,9 +221,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image4.png&"+
 						"name=Hungry+Bird&"+
@@ -233,9 +233,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image5.1.png&"+
 						"name=Hungry+Bird&"+
@@ -245,9 +245,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image5.2.png&"+
 						"name=Hungry+Bird&"+
@@ -257,9 +257,9 @@ public class replay : MonoBehaviour {
 						Application.OpenURL("https://m.facebook.com/dialog/feed?" +
 						"_path=feed&" +
 						"app_id=YOUR_FACEBOOK_APP_ID&" +
-						"clicli_id=YOUR_FACEBOOK_APP_ID&" + 
+						"client_id=YOUR_FACEBOOK_APP_ID&" + 
 						"redirect_uri=http%3A%2F%2Ffacebook.com%2F&" +
-						"displdi=touch&"+
+						"display=touch&"+
 						"link=game.example&"+
 						"picture=http://game.example/image5.3.png&"+
 						"name=Hungry+Bird&"+

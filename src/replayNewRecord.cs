@@ -16,7 +16,7 @@ public class replayNewRecord : MonoBehaviour
     public bool tryAgainDisplay;
 
     private const string TweetUrl = "http://twitter.com/intent/tweet";
-    private const string FeedUrl = "https://m.facebook.com/dialog/feed?_path=feed&app_id=YOUR_FACEBOOK_APP_ID&clicli_id=YOUR_FACEBOOK_APP_ID&redirect_uri=http%3A%2F%2Ffacebook.com%2F&displdi=touch&link=game-site.example&picture=http://game-site.example/";
+    private const string FeedUrl = "https://m.facebook.com/dialog/feed?_path=feed&app_id=YOUR_FACEBOOK_APP_ID&client_id=YOUR_FACEBOOK_APP_ID&redirect_uri=http%3A%2F%2Ffacebook.com%2F&display=touch&link=game-site.example&picture=http://game-site.example/";
     private const string FeedTail = "&from_login=1&refid=9&_rdrF";
     
     public virtual void Start()
